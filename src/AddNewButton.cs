@@ -1,0 +1,50 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace RepeatPhrasesCS {
+    public partial class AddNewButton : Form {
+        public AddNewButton() {
+            InitializeComponent();
+        }
+
+        public string Title {
+            get { return txtTitle.Text; }
+            set { txtTitle.Text = value; }
+        }
+
+        public string Data {
+            get { return txtData.Text; }
+            set { txtData.Text = value; }
+        }
+
+        // Null when no image is chosen or the chosen one was cleared.
+        public Image SelectedImage {
+            get { return picImage.Image; }
+            set { picImage.Image = value; }
+        }
+
+        public bool TitleReadOnly {
+            set { txtTitle.ReadOnly = value; }
+        }
+
+        private void btnBrowse_Click(object sender, EventArgs e) {
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Filter = "Images (*.png;*.bmp;*.gif;*.jpg)|*.png;*.bmp;*.gif;*.jpg;*.jpeg|All files (*.*)|*.*";
+
+            if (ofd.ShowDialog(this) == DialogResult.OK) {
+                FileStream f = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read);
+                SelectedImage = Image.FromStream(f);
+                f.Close();
+                f.Dispose();
+            }
+
+            ofd.Dispose();
+        }
+
+        private void btnClear_Click(object sender, EventArgs e) {
+            SelectedImage = null;
+        }
+    }
+}
