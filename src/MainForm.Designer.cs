@@ -29,6 +29,7 @@ namespace RepeatPhrasesCS {
             this.ControlBox = false;
             this.Font = new System.Drawing.Font("Arial", 9.75F);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "MainForm";
             this.Padding = new System.Windows.Forms.Padding(2);

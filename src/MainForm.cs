@@ -12,7 +12,7 @@ namespace RepeatPhrasesCS {
         private int dockmode;
         private ContextMenu popup_menu;
         private ContextMenu edit_button_menu;
-        private bool use_images;
+        private bool use_images = true;
         private bool isInSafeMode;
         private Button selected_button = null;
 
@@ -51,8 +51,8 @@ namespace RepeatPhrasesCS {
             // ApplyColors reach every button.
             FullOptionsLoad();
 
-            this.trayicon.ContextMenu = popup_menu;
             CreateMenus();
+            this.trayicon.ContextMenu = popup_menu;
         }
 
         private void FullOptionsLoad() {
@@ -64,7 +64,7 @@ namespace RepeatPhrasesCS {
         }
 
         private void LoadPhrases() {
-            string phrasepath = Application.StartupPath + "\\phrases\\";
+            string phrasepath = Path.Combine(Application.StartupPath, "phrases") + Path.DirectorySeparatorChar;
 
             // Create the phrases directory if it does not exist
             if (!Directory.Exists(phrasepath)) {
@@ -75,7 +75,7 @@ namespace RepeatPhrasesCS {
             if (Directory.GetFiles(phrasepath).Length <= 0) {
                 // This runs when the folder holds no files of any kind, not only when it holds no
                 // .txt files.
-                StreamWriter sw = new StreamWriter(phrasepath + "\\Default.txt");
+                StreamWriter sw = new StreamWriter(Path.Combine(phrasepath, "Default.txt"));
                 sw.Write("This is the default phrase. You can delete it.");
                 sw.Close();
                 sw.Dispose();
@@ -134,6 +134,8 @@ namespace RepeatPhrasesCS {
             // Safe mode discards the stored placement and forces an undocked 150 by 300 window at
             // the screen corner.
             if (isInSafeMode) {
+                // The border is set before the size, as a new border keeps the client size.
+                this.FormBorderStyle = FormBorderStyle.Sizable;
                 Location = new Point(0, 0);
                 Size = new Size(150, 300);
                 dockmode = 0;
@@ -299,7 +301,7 @@ namespace RepeatPhrasesCS {
 
                 if (f.ShowDialog(this) == DialogResult.OK) {
                     // If they selected OK, overwrite the file
-                    string phrasepath = Application.StartupPath + "\\phrases\\";
+                    string phrasepath = Path.Combine(Application.StartupPath, "phrases") + Path.DirectorySeparatorChar;
 
                     StreamWriter sw = new StreamWriter(phrasepath + f.Title + ".txt");
                     sw.Write(f.Data);
@@ -342,7 +344,7 @@ namespace RepeatPhrasesCS {
         }
 
         private void DeleteButton() {
-            string phrasepath = Application.StartupPath + "\\phrases\\";
+            string phrasepath = Path.Combine(Application.StartupPath, "phrases") + Path.DirectorySeparatorChar;
 
             if (selected_button != null) {
                 // The button's text is its file name without extension, so it locates both the
@@ -362,7 +364,7 @@ namespace RepeatPhrasesCS {
             if (f.ShowDialog(this) == DialogResult.OK) {
                 // Create the file
                 if (f.Title.Length > 0 && f.Data.Length > 0) {
-                    string phrasepath = Application.StartupPath + "\\phrases\\";
+                    string phrasepath = Path.Combine(Application.StartupPath, "phrases") + Path.DirectorySeparatorChar;
 
                     StreamWriter sw = new StreamWriter(phrasepath + f.Title + ".txt");
                     sw.Write(f.Data);
@@ -669,16 +671,16 @@ namespace RepeatPhrasesCS {
 
         private void CreateButtonFromFile(string filename) {
             string pathname = filename;
-            // The directory part keeps its trailing backslash, so the image path is built by plain
+            // The directory part keeps its trailing separator, so the image path is built by plain
             // concatenation.
-            pathname = filename.Substring(0, filename.LastIndexOf("\\") + 1);
+            pathname = filename.Substring(0, filename.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
             StreamReader sr = new StreamReader(filename);
             string phrase = sr.ReadToEnd();
             sr.Close();
             sr.Dispose();
 
-            string name = filename.Substring(filename.LastIndexOf("\\") + 1);
+            string name = filename.Substring(filename.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             // Every occurrence of ".txt" is removed, not only the extension.
             name = name.Replace(".txt", "");
 
