@@ -482,9 +482,12 @@ namespace RepeatPhrasesCS {
                         DialogResult dr = MessageBox.Show("Showing/Hiding images requires an application restart. Would you like to restart now?", "Restart Required",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dr == DialogResult.Yes) {
-                            // Application.Restart closes the form, and FormClosing saves this new
-                            // value for the next start.
+                            // Application.Restart closes the form, and FormClosing saves these new
+                            // values for the next start; the sizes go with them, as the sizes
+                            // prompt below is not reached once the program restarts.
                             use_images = f.UseImages;
+                            button_width = f.ButtonWidth;
+                            button_height = f.ButtonHeight;
                             Application.Restart();
                         }
                     }
