@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using NUnit.Framework;
 
 namespace RepeatPhrasesCS.Tests {
     // The tests are an exe of their own, so that Application.StartupPath, where the program keeps
@@ -69,9 +70,8 @@ namespace RepeatPhrasesCS.Tests {
             on.Invoke(c, new object[] { e });
         }
 
-        // A key pressed and let go while the control has the focus: the window messages that
-        // reach it then.
-        public static void Press(Control c, Keys key) {
+        // The window messages that reach the focused control when a key is pressed and let go.
+        public static void PressKey(Control c, Keys key) {
             MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (int msg in new int[] { 0x100, 0x101 }) {   // WM_KEYDOWN, WM_KEYUP
                 wndProc.Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)key, IntPtr.Zero) });
@@ -139,7 +139,7 @@ namespace RepeatPhrasesCS.Tests {
                     return;
                 }
             }
-            throw new ArgumentException("no button " + caption + " in " + parent.Text);
+            Assert.Fail("no button " + caption + " in " + parent.Text);
         }
 
         // Types a path into an open or save dialog's file name box and accepts it.
@@ -162,10 +162,6 @@ namespace RepeatPhrasesCS.Tests {
                 }
             }
             Press(dialog, "OK");
-        }
-
-        public static string MessageText(Form box) {
-            return (string)Field(box, "msgbox_text");
         }
 
         // The answer given to the next window with this caption; any other window is cancelled.

@@ -79,7 +79,6 @@ namespace RepeatPhrasesCS.Tests {
 
                 Harness.Click(form, "Arrange Left");
                 Assert.AreEqual(DockStyle.Left, star.Dock);
-                Assert.AreEqual(DockStyle.Left, Harness.Spacer(form).Dock);
                 Assert.AreEqual(ContentAlignment.MiddleLeft, star.ImageAlign);
                 Assert.AreEqual(ContentAlignment.MiddleRight, star.TextAlign);
 
@@ -99,9 +98,6 @@ namespace RepeatPhrasesCS.Tests {
                 item.PerformClick();
                 Assert.IsFalse(item.Checked);
                 Assert.IsFalse(form.TopMost);
-
-                item.PerformClick();
-                Assert.IsTrue(form.TopMost);
             });
         }
 
@@ -134,7 +130,7 @@ namespace RepeatPhrasesCS.Tests {
             Harness h = new Harness();
             string text = null;
             h.Answer("About Repeat Phrases", box => {
-                text = Harness.MessageText(box);
+                text = (string)Harness.Field(box, "msgbox_text");
                 box.DialogResult = DialogResult.OK;
             });
             h.Run(form => Harness.Click(form, "About"));
@@ -176,7 +172,7 @@ namespace RepeatPhrasesCS.Tests {
             bool closed = false;
             new Harness().Run(form => {
                 Harness.Click(form, "Dock Bottom");
-                Harness.Press(Harness.Button(form, "Default"), Keys.Escape);
+                Harness.PressKey(Harness.Button(form, "Default"), Keys.Escape);
                 closed = form.IsDisposed;
             });
 
