@@ -483,8 +483,8 @@ namespace RepeatPhrasesCS {
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dr == DialogResult.Yes) {
                             // Application.Restart closes the form, and FormClosing saves these new
-                            // values for the next start; the sizes go with them, as the sizes
-                            // prompt below is not reached once the program restarts.
+                            // values for the next start; the sizes go with them, which leaves the
+                            // sizes prompt below nothing to ask while the program restarts.
                             use_images = f.UseImages;
                             button_width = f.ButtonWidth;
                             button_height = f.ButtonHeight;
