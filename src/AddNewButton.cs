@@ -35,7 +35,11 @@ namespace RepeatPhrasesCS {
 
             if (ofd.ShowDialog(this) == DialogResult.OK) {
                 FileStream f = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read);
-                SelectedImage = Image.FromStream(f);
+                // A copy is kept, because an image read from a stream needs that stream for as
+                // long as it lives.
+                Image loaded = Image.FromStream(f);
+                SelectedImage = new Bitmap(loaded);
+                loaded.Dispose();
                 f.Close();
                 f.Dispose();
             }

@@ -340,6 +340,8 @@ namespace RepeatPhrasesCS {
                         selected_button.Height = button_height;
                     }
                 }
+
+                f.Dispose();
             }
         }
 
@@ -378,6 +380,7 @@ namespace RepeatPhrasesCS {
                     // The button is rebuilt from the saved file, so it looks exactly as it will
                     // after a restart.
                     CreateButtonFromFile(phrasepath + f.Title + ".txt");
+                    ArrangeButtons(dockstyle);
                 } else {
                     MessageBox.Show("You didn't enter a title or data. That was silly of you.",
                         "No data entered", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -545,7 +548,9 @@ namespace RepeatPhrasesCS {
                         sw.WriteLine();
                         sw.WriteLine();
 
-                        regkey.Close();
+                        if (regkey != null) {
+                            regkey.Close();
+                        }
                         sw.Close();
                         sw.Dispose();
                     }
@@ -694,7 +699,11 @@ namespace RepeatPhrasesCS {
             // When images are turned off the .png files stay on disk but are not loaded.
             if (File.Exists(imagepath) && use_images) {
                 FileStream f = new FileStream(imagepath, FileMode.Open);
-                image = Image.FromStream(f);
+                // A copy is kept, because an image read from a stream needs that stream for as
+                // long as it lives, and the .png may be deleted and saved again on edit.
+                Image loaded = Image.FromStream(f);
+                image = new Bitmap(loaded);
+                loaded.Dispose();
                 f.Close();
                 f.Dispose();
             }
@@ -720,7 +729,7 @@ namespace RepeatPhrasesCS {
             }
 
             // New buttons always start stacked at the top; LoadWindowPosition rearranges them
-            // afterwards to the stored layout.
+            // afterwards to the stored layout, and AddNewButtonSub to the current one.
             b.Dock = DockStyle.Top;
             b.Width = button_width;
 

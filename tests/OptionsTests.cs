@@ -107,6 +107,16 @@ namespace RepeatPhrasesCS.Tests {
             CollectionAssert.Contains(lines, "\"ButtonHeight\"=dword:00000028");
         }
 
+        // Safe mode reads no settings, so on a fresh profile the registry key does not exist yet.
+        [Test]
+        public void ExportInSafeModeBeforeAnySettingsAreStored() {
+            Harness h = new Harness();
+            Export(h);
+            h.Run(form => Harness.Click(form, "Options..."), "--safe-mode");
+
+            CollectionAssert.Contains(File.ReadAllLines(RegFile), "\"ButtonBackground\"=dword:ff008080");
+        }
+
         [Test]
         public void ImportOfEditedExportReloadsSettings() {
             Harness h = new Harness();
