@@ -317,10 +317,9 @@ namespace RepeatPhrasesCS {
                         f.SelectedImage.Save(ImagePath, System.Drawing.Imaging.ImageFormat.Png);
                         selected_button.Image = f.SelectedImage;
 
-                        int ImageHeight = f.SelectedImage.Height;
                         // The extra 32 pixels leave room for the caption under the image; a 48
                         // pixel image gives an 80 pixel button.
-                        selected_button.Height = ImageHeight + 32;
+                        selected_button.Height = f.SelectedImage.Height + 32;
 
                         // Side-by-side layout puts the caption beside the image, while stacked
                         // layout puts it beneath.
@@ -678,10 +677,9 @@ namespace RepeatPhrasesCS {
         }
 
         private void CreateButtonFromFile(string filename) {
-            string pathname = filename;
             // The directory part keeps its trailing separator, so the image path is built by plain
             // concatenation.
-            pathname = filename.Substring(0, filename.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+            string pathname = filename.Substring(0, filename.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
             StreamReader sr = new StreamReader(filename);
             string phrase = sr.ReadToEnd();
@@ -712,7 +710,6 @@ namespace RepeatPhrasesCS {
         }
 
         private void CreateButton(string message, string title, Image image) {
-            int ImageHeight = 0;
             Button b = new Button();
             b.Text = title;
             b.Tag = message;
@@ -722,10 +719,9 @@ namespace RepeatPhrasesCS {
 
             if (image != null) {
                 b.Image = image;
-                ImageHeight = image.Height;
                 b.TextAlign = ContentAlignment.BottomCenter;
                 b.ImageAlign = ContentAlignment.TopCenter;
-                b.Height = ImageHeight + 32;
+                b.Height = image.Height + 32;
             }
 
             // New buttons always start stacked at the top; LoadWindowPosition rearranges them
