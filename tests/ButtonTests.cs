@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NUnit.Framework;
 
 namespace RepeatPhrasesCS.Tests {
-    // Jobs 3, 4 and 5: adding, editing and deleting buttons through the AddNewButton dialog.
+    // Adding, editing and deleting buttons through the AddNewButton dialog.
     [TestFixture]
     public class ButtonTests {
         private static readonly string Txt = Path.Combine(Harness.Phrases, "Greeting.txt");

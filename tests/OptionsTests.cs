@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using NUnit.Framework;
 
 namespace RepeatPhrasesCS.Tests {
-    // Jobs 10, 11 and 12: the Options dialog, and export and import of the settings.
+    // The Options dialog, and export and import of the settings.
     [TestFixture]
     public class OptionsTests {
         // Where the colour dialog's grid shows pure blue.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NUnit.Framework;
 
 namespace RepeatPhrasesCS.Tests {
-    // Jobs 1, 2, 6, 7, 8, 9, 13, 14 and 15: the strip and its main menu.
+    // The strip and its main menu.
     [TestFixture]
     public class StripTests {
         [SetUp]
